@@ -882,7 +882,7 @@ namespace MultiDownLoader
                 if (pdata.osType == OS_TYPE.FREERTOS)
                 {
                     // gd/mxic
-                    if (pdata.flashType == FLASH_TYPE.GD_MXIC)
+                    if (pdata.flashType == FLASH_TYPE.F4M)
                     {
                         comm.Write("sflash write " + pdata.addrBootIndex + " C AF BE AD DE 01 00 00 00 00 20 1E 00" + "\r");
                     }

@@ -568,26 +568,26 @@ namespace MultiDownLoader
 					int nTotal = mDownload[i].getTotalByte();
 					DN_STATUS st = mDownload[i].getStatus();
 					// Progress percent is shown only while the status lies in the transfer range
-					// RX_BOOTCODE..TX_BLE and nTotal is positive, so the division never sees zero.
+					// BOOT_DN..DATA2_DONE and nTotal is positive, so the division never sees zero.
 					// Example: 30000 of 120000 bytes gives 100*30000/120000 = 25 %.
-					if (nTotal > 0 && (int)st >= (int)DN_STATUS.RX_BOOTCODE && (int)st <= (int)DN_STATUS.TX_BLE)
+					if (nTotal > 0 && (int)st >= (int)DN_STATUS.BOOT_DN && (int)st <= (int)DN_STATUS.DATA2_DONE)
 						lStatusList[i].Text = st.ToString() + "  " + n.ToString() + "/" + nTotal.ToString() + " byte  " + (100 * n / nTotal).ToString() + " %";
 					else
 						lStatusList[i].Text = st.ToString();
 					
-					// Statuses ordered after OTA_END count as errors, so a terminal is "done"
+					// Statuses ordered after NO_SFDP_IN_RAM count as errors, so a terminal is "done"
 					// either on ALL_DONE or on any error; reordering the DN_STATUS enum changes
 					// this split.
-					if (st == DN_STATUS.ALL_DONE || (int)st > (int)DN_STATUS.OTA_END)
+					if (st == DN_STATUS.ALL_DONE || (int)st > (int)DN_STATUS.NO_SFDP_IN_RAM)
 					{
 						ndone++;
 						
-						if ((int)st > (int)DN_STATUS.OTA_END)
+						if ((int)st > (int)DN_STATUS.NO_SFDP_IN_RAM)
 						{
 							nErr++;
 						}
 					}
-					if ((int)st > (int)DN_STATUS.OTA_END)
+					if ((int)st > (int)DN_STATUS.NO_SFDP_IN_RAM)
 					{
 						updateErrorState(st, i);
 					}
