@@ -98,6 +98,57 @@ namespace MultiDownLoader.Tests
             Until(() => DateTime.Now >= end, milliseconds / 1000 + 1, "time");
         }
 
+        /// <summary>
+        /// The main window as Program creates it, shown, with one terminal a port.
+        /// </summary>
+        public static MainForm Main(params string[] ports)
+        {
+            MainForm main = new MainForm();
+            main.Show();
+            Get<NumericUpDown>(main, "udTerminalCount").Value = Math.Max(ports.Length, 1);
+            for (int i = 0; i < ports.Length; i++)
+                Get<ComboBox>(main, "cbUart" + (i + 1)).SelectedItem = ports[i];
+            return main;
+        }
+
+        public static Data Data(MainForm main)
+        {
+            return (Data)Field(main, "pdata");
+        }
+
+        /// <summary>
+        /// Clicks a button and waits for the next message box; returns its text.
+        /// </summary>
+        public string ClickForBox(Control form, string button, int seconds)
+        {
+            int count = Boxes.Count;
+            Get<Button>(form, button).PerformClick();
+            Until(() => Boxes.Count > count, seconds, "a message box after " + button);
+            return Boxes[count];
+        }
+
+        /// <summary>
+        /// An image file of random bytes in the working folder; a boot image carries "SFDP" and
+        /// the flash id (little-endian) at 80..87.
+        /// </summary>
+        public byte[] Image(string name, int size, string bootFlashId = null)
+        {
+            byte[] data = new byte[size];
+            new Random(name.GetHashCode()).NextBytes(data);
+            if (bootFlashId != null)
+            {
+                Array.Copy(System.Text.Encoding.ASCII.GetBytes("SFDP"), 0, data, 80, 4);
+                BitConverter.GetBytes(Convert.ToUInt32(bootFlashId, 16)).CopyTo(data, 84);
+            }
+            File.WriteAllBytes(Path.Combine(Folder, name), data);
+            return data;
+        }
+
+        public byte[] Flash(string port)
+        {
+            return File.ReadAllBytes(Path.Combine(Folder, port + ".flash"));
+        }
+
         public static T Get<T>(Control form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true).Single();
