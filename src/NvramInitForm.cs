@@ -50,6 +50,8 @@ namespace MultiDownLoader
                 rcvData[i] = "";
             }
             tbVerify.Text = "Reading.";
+            // The worker's popups need the window handle before the form is shown.
+            this.CreateHandle();
             pThread = new Thread(this.DoWork);
             pThread.Start();
             while (!pThread.IsAlive) ;

@@ -60,8 +60,9 @@ namespace MultiDownLoader
                 status[i] = STATUS.IDLE;
                 rcvData[i] = "";
             }
-            // The worker starts before the form is shown. Its first progress write goes through
-            // Invoke.
+            // The worker starts before the form is shown, so the window handle that its Invoke
+            // and popups need is created first.
+            CreateHandle();
             pThread = new Thread(DoWork);
             pThread.Start();
             while (!pThread.IsAlive);

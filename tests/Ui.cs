@@ -24,16 +24,16 @@ namespace MultiDownLoader.Tests
         public readonly List<string> Boxes = new List<string>();
         public DialogResult Answer = DialogResult.Yes;
         public string Folder;
+        private readonly HashSet<Form> answered = new HashSet<Form>();
+        private static Thread uiThread;
 
         public static void Run(Action<Ui> test)
         {
             Ui ui = new Ui();
             Exception failure = null;
-            Thread thread = new Thread(() =>
+            bool ended = false;
+            uiThread = new Thread(() =>
             {
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += (s, e) => ui.CloseBoxes();
-                timer.Start();
                 try
                 {
                     test(ui);
@@ -44,15 +44,27 @@ namespace MultiDownLoader.Tests
                 }
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                     form.Close();
-                timer.Stop();
             });
+            // The person at the program: closes each message box, from outside the UI thread as
+            // the modal loops there may be nested.
+            Thread person = new Thread(() =>
+            {
+                while (!ended)
+                {
+                    ui.CloseBoxes();
+                    Thread.Sleep(50);
+                }
+            }) { IsBackground = true };
             ui.Folder = Path.Combine(Path.GetTempPath(), "md-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(ui.Folder);
             Directory.SetCurrentDirectory(ui.Folder);
             Environment.SetEnvironmentVariable("MD_FLASH_DIR", null);
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromMinutes(3)), "the test did not end in 3 minutes");
+            uiThread.SetApartmentState(ApartmentState.STA);
+            uiThread.Start();
+            person.Start();
+            bool done = uiThread.Join(TimeSpan.FromMinutes(3));
+            ended = true;
+            Assert.True(done, "the test did not end in 3 minutes");
             if (failure != null)
                 throw new Exception(failure.Message, failure);
         }
@@ -67,19 +79,76 @@ namespace MultiDownLoader.Tests
             return ports;
         }
 
+        /// <summary>
+        /// Clicks a button that opens a modal dialog and, while the dialog is up, runs 'inside' on
+        /// another thread (read the dialog's controls through Text); then closes the dialog as its
+        /// user does.
+        /// </summary>
+        public void InDialog<T>(Control form, string button, Action<T> inside) where T : Form
+        {
+            Exception failure = null;
+            Thread helper = new Thread(() =>
+            {
+                T dialog = null;
+                try
+                {
+                    Until(() => (dialog = OpenForms().OfType<T>().FirstOrDefault(d => d.Visible)) != null, 10, typeof(T).Name);
+                    inside(dialog);
+                }
+                catch (Exception err)
+                {
+                    failure = err;
+                }
+                if (dialog != null)
+                    dialog.BeginInvoke(new Action(dialog.Close));
+            });
+            helper.Start();
+            Get<Button>(form, button).PerformClick();
+            Assert.True(helper.Join(TimeSpan.FromMinutes(1)), "the dialog's check did not end");
+            if (failure != null)
+                throw new Exception(failure.Message, failure);
+        }
+
+        private static List<Form> OpenForms()
+        {
+            while (true)
+            {
+                try
+                {
+                    return Application.OpenForms.Cast<Form>().ToList();
+                }
+                catch (InvalidOperationException)
+                {
+                    // Changed while read from this thread: read again.
+                }
+            }
+        }
+
         private void CloseBoxes()
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            foreach (Form form in OpenForms())
             {
-                if (form.GetType().Name != "MessageBoxForm")
+                if (form.GetType().Name != "MessageBoxForm" || !form.Visible || answered.Contains(form))
                     continue;
-                Boxes.Add((string)Field(form, "msgbox_text"));
-                form.DialogResult = (MessageBoxButtons)Field(form, "msgbox_buttons") == MessageBoxButtons.OK ? DialogResult.OK : Answer;
+                answered.Add(form);
+                lock (Boxes)
+                    Boxes.Add((string)Field(form, "msgbox_text"));
+                DialogResult result = (MessageBoxButtons)Field(form, "msgbox_buttons") == MessageBoxButtons.OK ? DialogResult.OK : Answer;
+                form.BeginInvoke(new Action(() => form.DialogResult = result));
             }
         }
 
         /// <summary>
-        /// Pumps the UI thread until the condition holds; fails after the given seconds.
+        /// A control's text, read on its own thread.
+        /// </summary>
+        public static string Text(Control control)
+        {
+            return (string)control.Invoke(new Func<string>(() => control.Text));
+        }
+
+        /// <summary>
+        /// Waits, pumping the UI thread when on it, until the condition holds; fails after the
+        /// given seconds.
         /// </summary>
         public static void Until(Func<bool> condition, int seconds, string what)
         {
@@ -87,7 +156,8 @@ namespace MultiDownLoader.Tests
             while (!condition())
             {
                 Assert.True(DateTime.Now < end, "waited " + seconds + " s for " + what);
-                Application.DoEvents();
+                if (Thread.CurrentThread == uiThread)
+                    Application.DoEvents();
                 Thread.Sleep(10);
             }
         }
@@ -147,6 +217,20 @@ namespace MultiDownLoader.Tests
         public byte[] Flash(string port)
         {
             return File.ReadAllBytes(Path.Combine(Folder, port + ".flash"));
+        }
+
+        /// <summary>
+        /// Sends text to a port's module as another program would, and returns its answer.
+        /// </summary>
+        public static string Say(string port, string text)
+        {
+            Comm comm = new Comm(0, new Data());
+            Assert.Equal(0, comm.Open(port));
+            comm.Write(text);
+            Wait(500);
+            string answer = comm.ReadExisting();
+            comm.Close();
+            return answer;
         }
 
         public static T Get<T>(Control form, string name) where T : Control
