@@ -81,13 +81,12 @@ namespace MultiDownLoader.Tests
 
         /// <summary>
         /// Clicks a button that opens a modal dialog and, while the dialog is up, runs 'inside' on
-        /// another thread (read the dialog's controls through Text); then closes the dialog as its
-        /// user does.
+        /// another thread (act on the dialog through On and read it through Text); then closes the
+        /// dialog, if still open, as its user does.
         /// </summary>
         public void InDialog<T>(Control form, string button, Action<T> inside) where T : Form
         {
-            Exception failure = null;
-            Thread helper = new Thread(() =>
+            WhileModal(() => Get<Button>(form, button).PerformClick(), () =>
             {
                 T dialog = null;
                 try
@@ -95,18 +94,62 @@ namespace MultiDownLoader.Tests
                     Until(() => (dialog = OpenForms().OfType<T>().FirstOrDefault(d => d.Visible)) != null, 10, typeof(T).Name);
                     inside(dialog);
                 }
+                finally
+                {
+                    if (dialog != null && dialog.Visible)
+                        dialog.BeginInvoke(new Action(dialog.Close));
+                }
+            });
+        }
+
+        /// <summary>
+        /// Opens a file dialog through 'open', on the UI thread, and chooses the file in it as its
+        /// user does.
+        /// </summary>
+        public static void PickFile(FileDialog dialog, string path, Action open)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = (Form)Field(dialog, "form");
+                if (form == null || !form.Visible)
+                    return;
+                timer.Stop();
+                ((ComboBox)Field(dialog, "fileNameComboBox")).Text = path;
+                ((Button)Field(dialog, "openSaveButton")).PerformClick();
+            };
+            timer.Start();
+            open();
+            timer.Stop();
+        }
+
+        private static void WhileModal(Action open, Action work)
+        {
+            Exception failure = null;
+            Thread helper = new Thread(() =>
+            {
+                try
+                {
+                    work();
+                }
                 catch (Exception err)
                 {
                     failure = err;
                 }
-                if (dialog != null)
-                    dialog.BeginInvoke(new Action(dialog.Close));
             });
             helper.Start();
-            Get<Button>(form, button).PerformClick();
-            Assert.True(helper.Join(TimeSpan.FromMinutes(1)), "the dialog's check did not end");
+            open();
+            Assert.True(helper.Join(TimeSpan.FromMinutes(1)), "the work in the dialog did not end");
             if (failure != null)
                 throw new Exception(failure.Message, failure);
+        }
+
+        /// <summary>
+        /// Runs an action on a control's own thread.
+        /// </summary>
+        public static void On(Control control, Action action)
+        {
+            control.Invoke(action);
         }
 
         private static List<Form> OpenForms()
@@ -238,9 +281,20 @@ namespace MultiDownLoader.Tests
             return (T)form.Controls.Find(name, true).Single();
         }
 
+        /// <summary>
+        /// Drops files on a control as the desktop does.
+        /// </summary>
+        public static void Drop(Control control, params string[] files)
+        {
+            Raise(control, "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
+        }
+
         public static object Field(object owner, string name)
         {
-            return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+            Type type = owner.GetType();
+            while (type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance) == null)
+                type = type.BaseType;
+            return type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
         }
 
         /// <summary>
