@@ -297,7 +297,6 @@ namespace MultiDownLoader
             this.cbAuto.TabIndex = 72;
             this.cbAuto.Text = "Auto";
             this.cbAuto.UseVisualStyleBackColor = true;
-            this.cbAuto.CheckedChanged += new System.EventHandler(this.cbLog_CheckedChanged);
             // 
             // tbAutoNum
             // 

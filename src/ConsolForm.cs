@@ -450,14 +450,15 @@ namespace MultiDownLoader
 
             while (this.autoStop == false)
             {
-                this.readAutoCommand();
                 if (this.totalAutoNum > 0)
                 {
-                    // nowAutoNum counts completed passes. The run stops once the count exceeds the
-                    // requested total. A total of 0 repeats without limit.
-                    if (this.nowAutoNum > this.totalAutoNum)
+                    // nowAutoNum counts completed passes. The run stops before the next command
+                    // once the count reaches the requested total. A total of 0 repeats without
+                    // limit.
+                    if (this.nowAutoNum >= this.totalAutoNum)
                         return;
                 }
+                this.readAutoCommand();
                 // A line such as "wait500" pauses for 500 ms instead of being sent. If the text
                 // after "wait" is not a number, the line is skipped without any pause. A bare
                 // "wait" of exactly four characters is sent as a command.
