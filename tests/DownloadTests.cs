@@ -142,7 +142,7 @@ namespace MultiDownLoader.Tests
             {
                 Data data;
                 MainForm main = OneTerminal(ui, out data);
-                ui.Image("big_RTOS.img", 1500000);
+                ui.Image("big_RTOS.img", 4000000);
                 data.downRTOS1 = true;
                 data.fullPathRTOS1 = Path.Combine(ui.Folder, "big_RTOS.img");
                 Ui.Get<Button>(main, "bDownload").PerformClick();

@@ -121,7 +121,7 @@ namespace MultiDownLoader.Tests
         {
             Ui.Run(ui =>
             {
-                MainForm main = WithImages(ui, 1500000);
+                MainForm main = WithImages(ui, 4000000);
                 string port = Ui.Get<ComboBox>(main, "cbUart1").Text;
                 Ui.Get<Button>(main, "bConsole").PerformClick();
                 Ui.Get<Button>(main, "bDownload").PerformClick();

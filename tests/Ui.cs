@@ -52,7 +52,7 @@ namespace MultiDownLoader.Tests
                 while (!ended)
                 {
                     ui.CloseBoxes();
-                    Thread.Sleep(50);
+                    Thread.Sleep(20);
                 }
             }) { IsBackground = true };
             ui.Folder = Path.Combine(Path.GetTempPath(), "md-test-" + Guid.NewGuid().ToString("N"));
