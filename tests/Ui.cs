@@ -15,14 +15,13 @@ namespace MultiDownLoader.Tests
     /// <summary>
     /// Runs a test as a person at the program would: on a UI thread of its own, in a new working
     /// folder, with ports (and so modules) of its own. Every message box that opens is closed,
-    /// with OK or with Answer, and its text kept in Boxes.
+    /// with OK or Yes, and its text kept in Boxes.
     /// </summary>
     internal class Ui
     {
         private static int nextPort = 100;
 
         public readonly List<string> Boxes = new List<string>();
-        public DialogResult Answer = DialogResult.Yes;
         public string Folder;
         private readonly HashSet<Form> answered = new HashSet<Form>();
         private static Thread uiThread;
@@ -176,7 +175,7 @@ namespace MultiDownLoader.Tests
                 answered.Add(form);
                 lock (Boxes)
                     Boxes.Add((string)Field(form, "msgbox_text"));
-                DialogResult result = (MessageBoxButtons)Field(form, "msgbox_buttons") == MessageBoxButtons.OK ? DialogResult.OK : Answer;
+                DialogResult result = (MessageBoxButtons)Field(form, "msgbox_buttons") == MessageBoxButtons.OK ? DialogResult.OK : DialogResult.Yes;
                 form.BeginInvoke(new Action(() => form.DialogResult = result));
             }
         }
