@@ -58,6 +58,10 @@ namespace MultiDownLoader.Tests
             Directory.CreateDirectory(ui.Folder);
             Directory.SetCurrentDirectory(ui.Folder);
             Environment.SetEnvironmentVariable("MD_FLASH_DIR", null);
+            // The forms of the tests before are freed now, while no window draws: libgdiplus was
+            // seen to abort on a double free as the finalizer thread freed a font.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             uiThread.SetApartmentState(ApartmentState.STA);
             uiThread.Start();
             person.Start();
