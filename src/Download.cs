@@ -453,11 +453,9 @@ namespace MultiDownLoader
 
                 SendCmdCheckDownReady(cmd);
 
-                // Status values above NO_RCV_ERROR count as failures, so after a failed handshake
-                // an EOT ends any half-open transfer before the next of five attempts.
-                // NO_RCV_ERROR itself is not above that bound, so it falls through to the
-                // download.
-                if (status > DN_STATUS.NO_RCV_ERROR)
+                // Status values from NO_RCV_ERROR on count as failures, so after a failed
+                // handshake an EOT ends any half-open transfer before the next of five attempts.
+                if (status >= DN_STATUS.NO_RCV_ERROR)
                 {
                     packet[0] = EOT;
                     comm.Write(packet, 0, 1);
@@ -469,6 +467,12 @@ namespace MultiDownLoader
                     pdata.outDebugLog(idx, "Fail writing " + fName + " to 0x0.");
                     packet[0] = EOT;
                     comm.Write(packet, 0, 1);
+                    // A failed transfer is an error, unless DownloadImage set a more exact one. The
+                    // next attempt starts from a new status, so only the last failure ends the run.
+                    if (status < DN_STATUS.NO_RCV_ERROR)
+                    {
+                        setStatus(DN_STATUS.DN_ERROR);
+                    }
                     continue;
                 }
                 setStatus(end);
@@ -622,7 +626,7 @@ namespace MultiDownLoader
                 runDownload(pdata.cmdloady + pdata.addrDATA2 + " 1000 bin" + pdata.cmdEnter, pdata.fullPathDATA2, DN_STATUS.DATA2_DN, DN_STATUS.DATA2_DONE);
                 cnt++;
             }
-            if (status > DN_STATUS.NO_RCV_ERROR || shouldStop)
+            if (status >= DN_STATUS.NO_RCV_ERROR || shouldStop)
             {
                 sendEnd();
             }
@@ -855,9 +859,12 @@ namespace MultiDownLoader
         {
             setStatus(DN_STATUS.ERASING);
             comm.Write("sflash erase " + pdata.eraseStart + " " + pdata.eraseSize + "\r");
-            // An erase can take up to 300 seconds. Any outcome, including a timeout, is left with
-            // the status that Recieved set.
-            CheckMROMforErase(300000);
+            // An erase can take up to 300 seconds. With no prompt by then the run fails, so no
+            // image is written to flash that was not erased.
+            if (CheckMROMforErase(300000) != 0)
+            {
+                setStatus(DN_STATUS.NO_RCV_ERROR);
+            }
         }
         private void sendBootIndex()
         {
