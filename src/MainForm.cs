@@ -23,6 +23,7 @@ namespace MultiDownLoader
 
 		ConsolForm[] pConsolForm = new ConsolForm[maxTermNum];
 		bool[] activeConsole = new bool[maxTermNum];
+		bool[] errorShown = new bool[maxTermNum];
 
 		Download[] mDownload = new Download[maxTermNum];
 
@@ -177,10 +178,11 @@ namespace MultiDownLoader
 			string line;
 			int i;
 			// At most maxSFDPnum lines are read; each line needs a name and an ID separated by
-			// spaces, and a line with fewer fields throws.
+			// spaces, and a line with fewer fields, a blank one say, is skipped.
 			for (i = 0; (line = fin.ReadLine()) != null && i < maxSFDPnum; i++)
 			{
 				result = line.Split(param, StringSplitOptions.RemoveEmptyEntries);
+				if (result.Length < 2) continue;
 				flashName[i] = result[0];
 				flashId[i] = result[1];
 			}
@@ -306,6 +308,7 @@ namespace MultiDownLoader
 				{
 					// All ports are opened before any transfer starts, so a single open failure
 					// aborts the whole batch before any module receives data.
+					errorShown[i] = false;
 					mDownload[i] = new Download(i, pdata, cbUartList[i].Text);
 					
 					if (mDownload[i].getStatus() == DN_STATUS.OPEN_ERROR)
@@ -572,7 +575,7 @@ namespace MultiDownLoader
 					// Example: 30000 of 120000 bytes gives 100*30000/120000 = 25 %.
 					if (nTotal > 0 && (int)st >= (int)DN_STATUS.BOOT_DN && (int)st <= (int)DN_STATUS.DATA2_DONE)
 						lStatusList[i].Text = st.ToString() + "  " + n.ToString() + "/" + nTotal.ToString() + " byte  " + (100 * n / nTotal).ToString() + " %";
-					else
+					else if (!errorShown[i])
 						lStatusList[i].Text = st.ToString();
 					
 					// Statuses ordered after NO_SFDP_IN_RAM count as errors, so a terminal is "done"
@@ -587,8 +590,11 @@ namespace MultiDownLoader
 							nErr++;
 						}
 					}
-					if ((int)st > (int)DN_STATUS.NO_SFDP_IN_RAM)
+					// A failed terminal is reported once, and its label keeps the message while the
+					// others run on.
+					if ((int)st > (int)DN_STATUS.NO_SFDP_IN_RAM && !errorShown[i])
 					{
+						errorShown[i] = true;
 						updateErrorState(st, i);
 					}
 				}
@@ -613,7 +619,12 @@ namespace MultiDownLoader
 						if (pdata.nowCount == pdata.totalCount - 1) {
 							pdata.reboot = true;
 						}
-						dlStart();
+						// As at the button, a port that fails to open ends the series.
+						if (dlStart() == -1)
+						{
+							dlStop();
+							status = STATUS.IDLE;
+						}
 						return;
 
 					}
@@ -935,8 +946,8 @@ namespace MultiDownLoader
 						pdata.fullPathSLIB1 = result[i];
 					}
 					if (Path.GetFileName(result[i]).Contains("da14531")) {
-						pdata.downSLIB1 = true;
-						pdata.fullPathSLIB1 = result[i];
+						pdata.downBLE = true;
+						pdata.fullPathBLE = result[i];
 					}
 
 					if (Path.GetFileName(result[i]).Contains("DATA1")) {

@@ -81,7 +81,7 @@ namespace MultiDownLoader.Tests
         {
             Ui.Run(ui =>
             {
-                File.WriteAllText(Path.Combine(ui.Folder, "flash_id.info"), "GD25Q32 00c84016\nW25Q32 00ef4016\n");
+                File.WriteAllText(Path.Combine(ui.Folder, "flash_id.info"), "GD25Q32 00c84016\n\nW25Q32 00ef4016\n");
                 Data data;
                 MainForm main = OneTerminal(ui, out data, "00ef4016");
 
@@ -96,19 +96,26 @@ namespace MultiDownLoader.Tests
         }
 
         [Fact]
-        public void AnRtosImageAloneNeedsABootImageInTheModule()
+        public void AnRtosImageAloneNeedsABootImageInTheModuleAndItsFailureIsShownOnce()
         {
             Ui.Run(ui =>
             {
-                MainForm main = Ui.Main(ui.Ports(1));
+                string[] ports = ui.Ports(2);
+                // The second module has a boot image from before, the first none.
+                byte[] flash = Enumerable.Repeat((byte)0xff, 4 * 1024 * 1024).ToArray();
+                ui.Image("old_BOOT.img", 96, "00c84016").CopyTo(flash, 0);
+                File.WriteAllBytes(Path.Combine(ui.Folder, ports[1] + ".flash"), flash);
+                MainForm main = Ui.Main(ports);
                 Data data = Ui.Data(main);
-                ui.Image("da_RTOS.img", 2000);
+                byte[] rtos = ui.Image("da_RTOS.img", 2000);
                 data.downRTOS1 = true;
                 data.fullPathRTOS1 = Path.Combine(ui.Folder, "da_RTOS.img");
 
                 Assert.StartsWith("Terminal 0 NO_SFDP\r\nNO SFDP information in RAM.", ui.ClickForBox(main, "bDownload", 60));
-                Ui.Until(() => ui.Boxes.Count == 2, 10, "the summary");
-                Assert.Equal("SUCCESS : 0\rFAIL : 1", ui.Boxes[1]);
+                Ui.Until(() => ui.Boxes.Count == 2, 60, "the summary");
+                Assert.Equal("SUCCESS : 1\rFAIL : 1", ui.Boxes[1]);
+                Assert.Equal("NO_SFDP NO SFDP in RAM!", Ui.Get<Label>(main, "lbState1").Text);
+                AssertAt(ui.Flash(ports[1]), 0xa000, rtos);
             });
         }
 

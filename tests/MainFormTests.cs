@@ -104,14 +104,15 @@ namespace MultiDownLoader.Tests
                 Assert.Equal(new[] { "File name is not compatiable to OS type. Check the Setting!" }, ui.Boxes);
                 Assert.Equal("DownLoad", Ui.Get<Button>(main, "bDownload").Text);
 
-                Ui.Drop(main, Path.Combine(ui.Folder, "x_BOOT.img"), Path.Combine(ui.Folder, "x_RTOS.img"), Path.Combine(ui.Folder, "notes.txt"));
+                Ui.Drop(main, Path.Combine(ui.Folder, "x_BOOT.img"), Path.Combine(ui.Folder, "x_RTOS.img"), Path.Combine(ui.Folder, "da14531.img"), Path.Combine(ui.Folder, "notes.txt"));
                 Ui.Until(() => ui.Boxes.Count == 3, 90, "the download");
-                Assert.Equal("Do you want to download 2 file(s)?", ui.Boxes[1]);
+                Assert.Equal("Do you want to download 3 file(s)?", ui.Boxes[1]);
                 Assert.Equal("ALL SUCCESS!", ui.Boxes[2]);
                 Data data = Ui.Data(main);
                 Assert.Equal(Path.Combine(ui.Folder, "x_BOOT.img"), data.fullPathBOOT1);
                 Assert.Equal(Path.Combine(ui.Folder, "x_RTOS.img"), data.fullPathRTOS1);
-                Assert.True(data.downBOOT && data.downRTOS1);
+                Assert.Equal(Path.Combine(ui.Folder, "da14531.img"), data.fullPathBLE);
+                Assert.True(data.downBOOT && data.downRTOS1 && data.downBLE && !data.downSLIB1);
                 Assert.Equal("ALL_DONE", Ui.Get<Label>(main, "lbState1").Text);
             });
         }
