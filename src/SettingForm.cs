@@ -280,18 +280,16 @@ namespace MultiDownLoader {
                 pdata.displayErrPopUp(this, 0, ERROR.INVAILD_NUM, "BOOT index");
                 return;
             }
-            // Convert.ToInt16 parses decimal text. Combined with the hex check above, only "0" and
-            // "1" get through.
-            if (Convert.ToInt16(tbBootIndex.Text) != 0 && Convert.ToInt16(tbBootIndex.Text) != 1) {
+            // The value parsed above must be 0 or 1.
+            if (res != 0 && res != 1) {
                 pdata.displayErrPopUp(this, 0, ERROR.INVAILD_NUM, "BOOT index");
                 return;
             }
 
             if (cbBOOT.Checked) {
-                // This reads the module type stored in pdata, not the checkbox. It holds the value
-                // from when the form was loaded, or from the last confirm, because
-                // updateDataFromForm runs only after every check has passed.
-                if (pdata.moduleType != MODULE_TYPE.DA16600) {
+                // This reads the module checked in the dialog; pdata gets it only after every
+                // check has passed.
+                if (!cbDA16600.Checked) {
                     if (tbBOOT.Text.Length < 1) {
                         pdata.displayErrPopUp(this, 0, ERROR.INVALID_FILE_NAME, "BOOT");
                         return;
@@ -761,6 +759,9 @@ namespace MultiDownLoader {
                     cb2M.Checked = true;
                 }
             }
+            // The defaults for the chosen OS and flash size go in first; the addresses restored
+            // below replace them. With neither flash size checked, every default is "0".
+            updateAddrSizeForm();
 
             // This comes after the module and flash checkboxes because their handlers empty
             // tbBOOT.Text.
@@ -856,19 +857,17 @@ namespace MultiDownLoader {
             cbBootIndex.Checked = pdata.changeBootIndex;
             tbBootIndex.Text = pdata.BootIndex;
             tbBootIndexAdr.Text = pdata.addrBootIndex;
-            // This replaces the addresses restored above with the defaults for the chosen OS and
-            // flash size. With neither flash size checked, every address becomes "0".
-            updateAddrSizeForm();
             enableDisableMenu();
         }
 
         /// <summary>
-        /// A line shorter than 3 characters rejects the whole file. In that case the form is reset
-        /// and the reader is closed here. The caller must return without touching the reader again.
+        /// A missing line or one shorter than 3 characters rejects the whole file. In that case the
+        /// form is reset and the reader is closed here. The caller must return without touching the
+        /// reader again.
         /// </summary>
         private string ReadAndCheckLine(StreamReader sr) {
             String line = sr.ReadLine();
-            if (line.Length < 3) {
+            if (line == null || line.Length < 3) {
                 pdata.displayErrPopUp(this, 0, ERROR.INVALID_SETTING_FILE, null);
                 formReset();
                 sr.Close();
@@ -894,6 +893,7 @@ namespace MultiDownLoader {
             String[] port = sr.ReadLine().Split(delimiter, StringSplitOptions.RemoveEmptyEntries);
             // More than 16 ports ends the read with nothing else applied.
             if (port.Length > 16) {
+                sr.Close();
                 return;
             }
             for (int i = 0; i < port.Length; i++) {
@@ -907,7 +907,7 @@ namespace MultiDownLoader {
             string[] data;
             //FreeRTOS or Threadx
             dataLine = sr.ReadLine();
-            if (dataLine.Length < 5) {
+            if (dataLine == null || dataLine.Length < 5) {
                 sr.Close();
                 return;
             }
@@ -929,7 +929,7 @@ namespace MultiDownLoader {
 
             //DA16200 or DA16600 or NONE
             dataLine = sr.ReadLine();
-            if (dataLine.Length < 3) {
+            if (dataLine == null || dataLine.Length < 3) {
                 sr.Close();
                 return;
             }

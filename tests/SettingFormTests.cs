@@ -57,6 +57,11 @@ namespace MultiDownLoader.Tests
                 Assert.Equal(OS_TYPE.FREERTOS, data.osType);
                 Assert.Equal(MODULE_TYPE.DA16200, data.moduleType);
                 Assert.Equal(port, Ui.Get<ComboBox>(main, "cbUart1").Text);
+                ui.InDialog<SettingForm>(main, "bImageSelect", settings => Ui.On(settings, () =>
+                {
+                    Assert.Equal("24000", Box(settings, "tbRTOS1Addr").Text);
+                    Assert.Equal("1e2000", Box(settings, "tbRTOS2Addr").Text);
+                }));
 
                 Assert.Equal("ALL SUCCESS!", ui.ClickForBox(main, "bDownload", 90));
                 byte[] flash = ui.Flash(port);
@@ -121,6 +126,8 @@ namespace MultiDownLoader.Tests
                 {
                     Check(settings, "cbBootIndex").Checked = true;
                     Box(settings, "tbBootIndex").Text = "";
+                    Assert.Equal("Invaild number! BOOT index!", ui.ClickForBox(settings, "bConfirm", 10));
+                    Box(settings, "tbBootIndex").Text = "a";
                     Assert.Equal("Invaild number! BOOT index!", ui.ClickForBox(settings, "bConfirm", 10));
                     Box(settings, "tbBootIndex").Text = "1";
                     Check(settings, "cbRTOS1").Checked = true;
