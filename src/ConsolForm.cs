@@ -119,7 +119,7 @@ namespace MultiDownLoader
                 return;
          
             this.status = STATUS.RUN;
-            this.lbInfo.BackColor = Color.LightGreen;
+            this.lbInfo.BeginInvoke(new MethodInvoker(delegate { this.lbInfo.BackColor = Color.LightGreen; }));
 
             while (this.shouldStop == false)
             {
@@ -140,24 +140,29 @@ namespace MultiDownLoader
             else
             {
                 int i;
-                int iCnt = this.inString.Count;
-                for (i = 0; i < iCnt; i++)
+                // The receive callback adds to the list on its own thread, so the list is
+                // locked while it is read.
+                lock (this.inString)
                 {
-                    // Each pass always works on element 0 and removes it afterwards, so exactly
-                    // the iCnt entries present at entry are consumed in arrival order; entries
-                    // added by the receive callback during the loop wait for the next call.
-                    this.inString[0] = this.inString[0].Replace("\r", "");
-                    // Bare CR is dropped first so that each LF becomes one CRLF plus a timestamp
-                    // prefix; "\r\n" from the device would otherwise produce a doubled line break.
-                    // The stamp uses the 12-hour "hh" pattern with no AM/PM marker.
-                    this.inString[0] = this.inString[0].Replace("\n", "\r\n" + DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss : "));
-                    // Strips ANSI escape sequences such as ESC[0;32m or ESC[2J so that colour and
-                    // cursor codes do not show up in the text box or the log file.
-                    this.inString[0] = System.Text.RegularExpressions.Regex.Replace(this.inString[0], @"\e\[(\d+;)*(\d+)?[ABCDHJKfmsu]", "");
-                    this.tbConsolOut.AppendText(this.inString[0]);
-                    if (boolConsoleLog == true && this.logWriter != null)
-                        this.logWriter.Write(this.inString[0]);
-                    this.inString.RemoveAt(0);
+                    int iCnt = this.inString.Count;
+                    for (i = 0; i < iCnt; i++)
+                    {
+                        // Each pass always works on element 0 and removes it afterwards, so
+                        // exactly the iCnt entries present at entry are consumed in arrival order.
+                        this.inString[0] = this.inString[0].Replace("\r", "");
+                        // Bare CR is dropped first so that each LF becomes one CRLF plus a
+                        // timestamp prefix; "\r\n" from the device would otherwise produce a
+                        // doubled line break. The stamp uses the 12-hour "hh" pattern with no AM/PM
+                        // marker.
+                        this.inString[0] = this.inString[0].Replace("\n", "\r\n" + DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss : "));
+                        // Strips ANSI escape sequences such as ESC[0;32m or ESC[2J so that colour
+                        // and cursor codes do not show up in the text box or the log file.
+                        this.inString[0] = System.Text.RegularExpressions.Regex.Replace(this.inString[0], @"\e\[(\d+;)*(\d+)?[ABCDHJKfmsu]", "");
+                        this.tbConsolOut.AppendText(this.inString[0]);
+                        if (boolConsoleLog == true && this.logWriter != null)
+                            this.logWriter.Write(this.inString[0]);
+                        this.inString.RemoveAt(0);
+                    }
                 }
 
                 TimeSpan t;
@@ -186,7 +191,8 @@ namespace MultiDownLoader
             string indata = this.comm.ReadExisting();
             // The receive callback only queues the raw text. Formatting and display happen in
             // AppendText on the UI thread.
-            this.inString.Add(indata);
+            lock (this.inString)
+                this.inString.Add(indata);
         }
 
         public void Stop()
@@ -453,10 +459,15 @@ namespace MultiDownLoader
                 if (this.totalAutoNum > 0)
                 {
                     // nowAutoNum counts completed passes. The run stops before the next command
-                    // once the count reaches the requested total. A total of 0 repeats without
+                    // once the count reaches the requested total, and gives the keyboard, the
+                    // Auto box and the button back as Stop does. A total of 0 repeats without
                     // limit.
                     if (this.nowAutoNum >= this.totalAutoNum)
+                    {
+                        this.autoStop = true;
+                        this.bSend.BeginInvoke(new MethodInvoker(delegate { this.cbAuto.Enabled = true; this.bSend.Text = "Send"; }));
                         return;
+                    }
                 }
                 this.readAutoCommand();
                 // A line such as "wait500" pauses for 500 ms instead of being sent. If the text
@@ -489,6 +500,9 @@ namespace MultiDownLoader
 
             if (this.bSend.Text == "Send")
             {
+                // The run starts at the selected command, so it needs one.
+                if (this.lbCommand.SelectedIndex == -1)
+                    return;
                 this.nowAutoNum = 0;
                 this.lbNowAutoCnt.Text = this.nowAutoNum.ToString() + " / ";
                 this.cbAuto.Enabled = false;
@@ -648,6 +662,9 @@ namespace MultiDownLoader
 
                 this.cbUart.Enabled = false;
                 this.bOpen.Text = "Close";
+                // Closing the port closed the log; it goes on while Log stays ticked.
+                if (this.logWriter == null)
+                    this.LogFileOpen();
             }
             else if (this.status == STATUS.RUN)//open -> close
             {

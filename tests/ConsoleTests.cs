@@ -124,31 +124,35 @@ namespace MultiDownLoader.Tests
             {
                 ConsolForm console = Console(ui, true);
                 TextBox input = Ui.Get<TextBox>(console, "tbInputCmd");
+                Button send = Ui.Get<Button>(console, "bSend");
+                Ui.Get<CheckBox>(console, "cbAuto").Checked = true;
+                send.PerformClick();
+                Assert.Equal("Send", send.Text);
                 foreach (string command in new[] { "sflash info", "wait300", "brd f80040 2" })
                 {
                     input.Text = command;
                     Ui.Get<Button>(console, "bCmdAdd").PerformClick();
                 }
                 Ui.Get<ListBox>(console, "lbCommand").SelectedIndex = 0;
-                Ui.Get<CheckBox>(console, "cbAuto").Checked = true;
                 Ui.Get<TextBox>(console, "tbAutoNum").Text = "2";
-                Ui.Get<Button>(console, "bSend").PerformClick();
-                Assert.Equal("Stop", Ui.Get<Button>(console, "bSend").Text);
+                send.PerformClick();
+                Assert.Equal("Stop", send.Text);
                 DateTime start = DateTime.Now;
-                Ui.Until(() => !((System.Threading.Thread)Ui.Field(console, "autoCmdThread")).IsAlive, 10, "the two passes");
+                Ui.Until(() => send.Text == "Send", 10, "the two passes");
 
                 Assert.True(DateTime.Now - start > TimeSpan.FromMilliseconds(600));
                 string[] sent = Output(console, 4).Split('\n')
                     .Select(line => Regex.Replace(line.TrimEnd('\r'), @"^(\d{4}/\d\d/\d\d \d\d:\d\d:\d\d : )?(\[MROM\] # )?", ""))
                     .Where(line => line == "sflash info" || line.StartsWith("brd") || line.StartsWith("wait")).ToArray();
                 Assert.Equal(new[] { "sflash info", "brd f80040 2", "sflash info", "brd f80040 2" }, sent);
-                Ui.Get<Button>(console, "bSend").PerformClick();
-                Assert.Equal("Send", Ui.Get<Button>(console, "bSend").Text);
+                Assert.True(Ui.Get<CheckBox>(console, "cbAuto").Enabled);
+                Type(console, "x");
+                Assert.Equal("0004 : x", History(console).Last());
             });
         }
 
         [Fact]
-        public void TheLogHoldsAllTheOutputWhileItIsOnEvenWithAutoTicked()
+        public void TheLogHoldsAllTheOutputWhileItIsOnEvenWithAutoTickedOrThePortReopened()
         {
             Ui.Run(ui =>
             {
@@ -157,7 +161,12 @@ namespace MultiDownLoader.Tests
                 Ui.Get<CheckBox>(console, "cbAuto").Checked = true;
                 Type(console, "sflash info");
                 Type(console, "brd f80040 8");
-                string output = Output(console, 2);
+                Output(console, 2);
+                Ui.Get<Button>(console, "bOpen").PerformClick();
+                Ui.Get<Button>(console, "bOpen").PerformClick();
+                Assert.Equal("Close", Ui.Get<Button>(console, "bOpen").Text);
+                Type(console, "sflash info");
+                string output = Output(console, 3);
                 Ui.Get<CheckBox>(console, "cbLog").Checked = false;
 
                 Assert.Empty(ui.Boxes);
