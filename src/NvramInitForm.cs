@@ -155,7 +155,8 @@ namespace MultiDownLoader
                         {
                             // Prompt lines are left out of the output captured during the NV
                             // commands.
-                            if (!downloadVal[k].Contains("[/DA16200/NVRAM] #") && !downloadVal[k].Contains("[/DA16200] #"))
+                            if (!downloadVal[k].Contains("[/DA16200/NVRAM] #") && !downloadVal[k].Contains("[/DA16200] #") &&
+                                !downloadVal[k].Contains("[/DA16600/NVRAM] #") && !downloadVal[k].Contains("[/DA16600] #"))
                                 tbVerify.Text += downloadVal[k] + "\r\n";
                         }
                     }
