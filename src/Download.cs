@@ -235,7 +235,7 @@ namespace MultiDownLoader
             rcvBuffer = "";
 
             setStatus(DN_STATUS.CHECK_DUT);
-            DateTime cnt2_ = dt = DateTime.Now;
+            DateTime retryTime = dt = DateTime.Now;
             {
                 comm.Write(pdata.cmdEnter);
                 comm.Write(pdata.cmdEnter);
@@ -250,7 +250,7 @@ namespace MultiDownLoader
                     }
                     rcvDone = false;
                 }
-                if ((DateTime.Now - cnt2_).TotalMilliseconds > 1000) // 1s
+                if ((DateTime.Now - retryTime).TotalMilliseconds > 1000) // 1s
                 {
                     // The prompt check allows one first try plus four retries, one per second,
                     // before it fails.
@@ -262,7 +262,7 @@ namespace MultiDownLoader
                     else
                     {
                         cnt2++;
-                        cnt2_ = DateTime.Now;
+                        retryTime = DateTime.Now;
                         {
                             comm.Write(pdata.cmdEnter);
                             comm.Write(pdata.cmdEnter);
@@ -517,7 +517,7 @@ namespace MultiDownLoader
             int cnt = 0;
             // A lone EOT (0x04) is sent first so that any transfer left open by an earlier session
             // is ended.
-            packet[0] = 4;
+            packet[0] = EOT;
             comm.Write(packet, 0, 1);
             CheckDUT();
             if (status != DN_STATUS.MROM_RDY)
