@@ -914,7 +914,7 @@ namespace MultiDownLoader
 			this.bConsole.TabIndex = 1;
 			this.bConsole.Text = "Console";
 			this.bConsole.UseVisualStyleBackColor = true;
-			this.bConsole.Click += new System.EventHandler(this.bPort_Click);
+			this.bConsole.Click += new System.EventHandler(this.bConsole_Click);
 			// 
 			// label3
 			// 

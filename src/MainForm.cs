@@ -51,8 +51,8 @@ namespace MultiDownLoader
 		bool repeatTest;
 		bool changedUart;
 		double tTime;
-		string[] flashName = new string[100];
-		string[] flashId = new string[100];
+		string[] flashName = new string[maxSFDPnum];
+		string[] flashId = new string[maxSFDPnum];
 
 
 		public MainForm()
@@ -434,7 +434,7 @@ namespace MultiDownLoader
 
 		private void updateErrorState(DN_STATUS st, int i)
 		{
-			string filename = " ";
+			string popupText = " ";
 			int j;
 			string msg = "Unknown";
 			string runtime_msg = "Unknown";
@@ -477,11 +477,11 @@ namespace MultiDownLoader
 							}
 						}
 						lStatusList[i].Text = st.ToString() + " Incorrect flash ID in RAM!";
-						filename = st.ToString() + "\r\nFlash ID between flash and RAM is not matched." +
+						popupText = st.ToString() + "\r\nFlash ID between flash and RAM is not matched." +
 								 "\r\nID in flash : 0x" + pdata.flashInfo + " (" + msg + ")" +
 								 "\r\nID in RAM : 0x" + pdata.brdFlashInfo + " (" + runtime_msg + ")" +
 								 "\r\nPlease check the bootload and try to download image with bootloader together.";
-						pdata.displayErrPopUp(this, 0, ERROR.COMMON, "Terminal " + i + " " + filename);
+						pdata.displayErrPopUp(this, 0, ERROR.COMMON, "Terminal " + i + " " + popupText);
 						break;
 					}
 				case DN_STATUS.MISMATCH_ID_BL:
@@ -499,11 +499,11 @@ namespace MultiDownLoader
 							}
 						}
 						lStatusList[i].Text = st.ToString() + " Mismatched Flash ID!";
-						filename = st.ToString() + "\r\nFlash ID between flash and bootloader is not matched." +
+						popupText = st.ToString() + "\r\nFlash ID between flash and bootloader is not matched." +
 								 "\r\nID in flash : 0x" + pdata.flashInfo + " (" + msg + ")" +
 								 "\r\nID in bootloader : 0x" + pdata.fileSDFPinfo + " (" + runtime_msg + ")" +
 								 "\r\nPlease check bootloader.";
-						pdata.displayErrPopUp(this, 0, ERROR.COMMON, "Terminal " + i + " " + filename);
+						pdata.displayErrPopUp(this, 0, ERROR.COMMON, "Terminal " + i + " " + popupText);
 						break;
 					}
 				case DN_STATUS.NO_SFDP:
@@ -515,10 +515,10 @@ namespace MultiDownLoader
 							}
 						}
 						lStatusList[i].Text = st.ToString() + " NO SFDP in RAM!";
-						filename = st.ToString() + "\r\nNO SFDP information in RAM."+
+						popupText = st.ToString() + "\r\nNO SFDP information in RAM."+
 								 "\r\nID in flash : 0x" + pdata.flashInfo + " (" + msg + ")" + 
 								 "\r\nPlease try to download image with bootloader together.";
-						pdata.displayErrPopUp(this, 0, ERROR.COMMON, "Terminal " + i + " " + filename);
+						pdata.displayErrPopUp(this, 0, ERROR.COMMON, "Terminal " + i + " " + popupText);
 						break;
 					}
 				default:
@@ -573,7 +573,7 @@ namespace MultiDownLoader
 					// Progress percent is shown only while the status lies in the transfer range
 					// BOOT_DN..DATA2_DONE and nTotal is positive, so the division never sees zero.
 					// Example: 30000 of 120000 bytes gives 100*30000/120000 = 25 %.
-					if (nTotal > 0 && (int)st >= (int)DN_STATUS.BOOT_DN && (int)st <= (int)DN_STATUS.DATA2_DONE)
+					if (nTotal > 0 && st >= DN_STATUS.BOOT_DN && st <= DN_STATUS.DATA2_DONE)
 						lStatusList[i].Text = st.ToString() + "  " + n.ToString() + "/" + nTotal.ToString() + " byte  " + (100 * n / nTotal).ToString() + " %";
 					else if (!errorShown[i])
 						lStatusList[i].Text = st.ToString();
@@ -581,18 +581,18 @@ namespace MultiDownLoader
 					// Statuses ordered after NO_SFDP_IN_RAM count as errors, so a terminal is "done"
 					// either on ALL_DONE or on any error; reordering the DN_STATUS enum changes
 					// this split.
-					if (st == DN_STATUS.ALL_DONE || (int)st > (int)DN_STATUS.NO_SFDP_IN_RAM)
+					if (st == DN_STATUS.ALL_DONE || st > DN_STATUS.NO_SFDP_IN_RAM)
 					{
 						ndone++;
 						
-						if ((int)st > (int)DN_STATUS.NO_SFDP_IN_RAM)
+						if (st > DN_STATUS.NO_SFDP_IN_RAM)
 						{
 							nErr++;
 						}
 					}
 					// A failed terminal is reported once, and its label keeps the message while the
 					// others run on.
-					if ((int)st > (int)DN_STATUS.NO_SFDP_IN_RAM && !errorShown[i])
+					if (st > DN_STATUS.NO_SFDP_IN_RAM && !errorShown[i])
 					{
 						errorShown[i] = true;
 						updateErrorState(st, i);
@@ -663,7 +663,7 @@ namespace MultiDownLoader
 			if (status != STATUS.IDLE || !changedUart)
 				return 1;
 
-			for (int i = 0; i < 16; i++)
+			for (int i = 0; i < maxTermNum; i++)
 			{
 				lStatusList[i].Text = "IDLE";
 				lStatusList[i].ForeColor = Color.Black;
@@ -760,8 +760,7 @@ namespace MultiDownLoader
 
 		protected override void WndProc(ref System.Windows.Forms.Message m)
 		{
-			Int32 msg = m.Msg;
-			if (msg == WM_DEVICECHANGE)
+			if (m.Msg == WM_DEVICECHANGE)
 			{
 				// Any device arrival or removal marks the port list stale; the refresh is deferred
 				// while a download runs.
@@ -871,7 +870,7 @@ namespace MultiDownLoader
 						
 		}
 
-		private void bPort_Click(object sender, EventArgs e)
+		private void bConsole_Click(object sender, EventArgs e)
 		{
 			if (pdata.activeConsoleNum >= maxTermNum) {
 				pdata.MessageBoxShow(this, "Max number of console is " + maxTermNum.ToString() + ".", "INFO",
