@@ -530,12 +530,12 @@ namespace MultiDownLoader
         }
         private void insertLbCommand(int index, string s)
         {
-            this.lbCommand.Items.Insert(index, (string)(string.Format("{0:D4} : ", index + 1) + s));
+            this.lbCommand.Items.Insert(index, string.Format("{0:D4} : ", index + 1) + s);
             // After an insert, every item below the new one has moved down by one, so each of them
             // is renumbered to keep the prefixes equal to position + 1.
             for (int i = index + 1; i < this.lbCommand.Items.Count; i++)
             {
-                lbCommand.Items[i] = (string)(string.Format("{0:D4} : ", i + 1) + this.readLbCommand(i));
+                lbCommand.Items[i] = string.Format("{0:D4} : ", i + 1) + this.readLbCommand(i);
             }
         }
         private string readLbCommand(int index)
@@ -543,7 +543,7 @@ namespace MultiDownLoader
             // Every list item carries a 7-character prefix, "0001 : " (four digits, space, colon,
             // space). Substring(7) returns the bare command text. This depends on the D4 format
             // used everywhere items are written.
-            return (string)(this.lbCommand.Items[index]).ToString().Substring(7);
+            return this.lbCommand.Items[index].ToString().Substring(7);
         }
         private void readCommand(string path)
         {
@@ -727,10 +727,9 @@ namespace MultiDownLoader
 
         protected override void WndProc(ref Message m)
         {
-            int msg = m.Msg;
             // Any device arrival or removal rebuilds the port list, which also clears the current
             // selection.
-            if (msg == WM_DEVICECHANGE)
+            if (m.Msg == WM_DEVICECHANGE)
             {
                 reFreshUartPort();
             }
