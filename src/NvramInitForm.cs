@@ -136,35 +136,35 @@ namespace MultiDownLoader
             {
                 string[] stringSeparators = new string[] { "\r\n" };
                 tbVerify.Text = "";
-                string[] downloadVal;
+                string[] rcvLines;
                 int j, k;
-                Int32 falseNum = 0;
+                Int32 errCnt = 0;
                 for (j = 0; j < uartNum; j++)
                 {
                     tbVerify.Text += "Terminal " + (j + 1).ToString() + " NV initialization\r\n";
                     tbVerify.Text += "\r\n";
                     if (status[j] == STATUS.ERROR)
                     {
-                        falseNum++;
+                        errCnt++;
                         tbVerify.Text += "ERROR : Check port or DUT!\r\n";
                     }
                     else
                     {
-                        downloadVal = rcvData[j].Split(stringSeparators, StringSplitOptions.RemoveEmptyEntries);
-                        for (k = 0; k < downloadVal.Length; k++)
+                        rcvLines = rcvData[j].Split(stringSeparators, StringSplitOptions.RemoveEmptyEntries);
+                        for (k = 0; k < rcvLines.Length; k++)
                         {
                             // Prompt lines are left out of the output captured during the NV
                             // commands.
-                            if (!downloadVal[k].Contains("[/DA16200/NVRAM] #") && !downloadVal[k].Contains("[/DA16200] #") &&
-                                !downloadVal[k].Contains("[/DA16600/NVRAM] #") && !downloadVal[k].Contains("[/DA16600] #"))
-                                tbVerify.Text += downloadVal[k] + "\r\n";
+                            if (!rcvLines[k].Contains("[/DA16200/NVRAM] #") && !rcvLines[k].Contains("[/DA16200] #") &&
+                                !rcvLines[k].Contains("[/DA16600/NVRAM] #") && !rcvLines[k].Contains("[/DA16600] #"))
+                                tbVerify.Text += rcvLines[k] + "\r\n";
                         }
                     }
                     tbVerify.Text += "\r\n\r\n";
                 }
-                if (falseNum > 0)
+                if (errCnt > 0)
                 {
-                    pdata.MessageBoxShow(this, "SUCCESS : " + (uartNum - falseNum).ToString() + "\rFAIL : " + falseNum.ToString(), "INFO", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    pdata.MessageBoxShow(this, "SUCCESS : " + (uartNum - errCnt).ToString() + "\rFAIL : " + errCnt.ToString(), "INFO", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
                 else
                 {
@@ -207,16 +207,16 @@ namespace MultiDownLoader
             // whole seconds.
             while (!shouldStop)
             {
-                Int32 errorCount = 0;
+                Int32 doneCount = 0;
                 for (i = 0; i < uartNum; ++i)
                 {
                     if ((status[i] == STATUS.MROM) || (status[i] == STATUS.BOOT) || (status[i] == STATUS.ERROR))
-                        errorCount++;
+                        doneCount++;
                     TimeSpan deltaTime = DateTime.Now - startTime;
                     if ((int)deltaTime.TotalMilliseconds / 1000 > pdata.waitTimeNoResponse && (status[i] != STATUS.MROM && status[i] != STATUS.BOOT))
                         status[i] = STATUS.ERROR;
                 }
-                if (errorCount == uartNum) break;
+                if (doneCount == uartNum) break;
             }
             writeProgressToTextBox("Reading 30%");
             Int32 mrom = 0;
@@ -247,16 +247,16 @@ namespace MultiDownLoader
             // becomes ERROR.
             while (!shouldStop)
             {
-                Int32 errorCount = 0;
+                Int32 doneCount = 0;
                 for (i = 0; i < uartNum; ++i)
                 {
                     if ((status[i] == STATUS.RDY) || (status[i] == STATUS.ERROR))
-                        errorCount++;
+                        doneCount++;
                     TimeSpan deltaTime = DateTime.Now - startTime;
                     if (((int)deltaTime.TotalMilliseconds / 1000 > pdata.waitTimeNoResponse) && status[i] != STATUS.RDY)
                         status[i] = STATUS.ERROR;
                 }
-                if (errorCount == uartNum) break;
+                if (doneCount == uartNum) break;
             }
             writeProgressToTextBox("Reading 70%");
             if (!shouldStop)
