@@ -178,7 +178,7 @@ namespace MultiDownLoader
             this.tbSLIB1.ReadOnly = true;
             this.tbSLIB1.Size = new System.Drawing.Size(282, 20);
             this.tbSLIB1.TabIndex = 3;
-            this.tbSLIB1.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.tbRaLIB1_MouseClick);
+            this.tbSLIB1.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.tbSLIB1_MouseClick);
             // 
             // tbSLIB1Addr
             // 
@@ -309,7 +309,7 @@ namespace MultiDownLoader
             this.tbSLIB2.ReadOnly = true;
             this.tbSLIB2.Size = new System.Drawing.Size(282, 20);
             this.tbSLIB2.TabIndex = 3;
-            this.tbSLIB2.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.tbRaLIB2_MouseClick);
+            this.tbSLIB2.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.tbSLIB2_MouseClick);
             // 
             // label6
             // 

@@ -132,7 +132,7 @@ namespace MultiDownLoader {
             }
         }
 
-        private void tbRaLIB1_MouseClick(object sender, MouseEventArgs e) {
+        private void tbSLIB1_MouseClick(object sender, MouseEventArgs e) {
             openFileDialog1.InitialDirectory = pdata.pathMain;
             openFileDialog1.FileName = "*.img";
             if (openFileDialog1.ShowDialog() == DialogResult.OK) {
@@ -154,7 +154,7 @@ namespace MultiDownLoader {
             }
         }
 
-        private void tbRaLIB2_MouseClick(object sender, MouseEventArgs e) {
+        private void tbSLIB2_MouseClick(object sender, MouseEventArgs e) {
             openFileDialog1.InitialDirectory = pdata.pathMain;
             openFileDialog1.FileName = "*.img";
             if (openFileDialog1.ShowDialog() == DialogResult.OK) {
@@ -719,8 +719,8 @@ namespace MultiDownLoader {
         private void updateSettingFormFromData() {
             if (pdata.osType == OS_TYPE.FREERTOS) {
                 // This fires cbFreeRTOS_CheckedChanged whenever the state changes. The handler
-                // sets pdata.osType and the boot index address, and line 1737 overwrites that
-                // address again.
+                // sets pdata.osType and the boot index address, and the end of this method
+                // overwrites that address again.
                 cbFreeRTOS.Checked = true;
                 tbBootIndexAdr.Text = "22000";
             } else {
@@ -730,7 +730,7 @@ namespace MultiDownLoader {
 
             if (pdata.moduleType == MODULE_TYPE.NONE) {
                 // With no module selected, the BOOT path is restored here before the module and
-                // flash boxes are cleared. It is restored again at 1646 after those handlers have
+                // flash boxes are cleared. It is restored again below after those handlers have
                 // emptied tbBOOT.
                 if (pdata.fullPathBOOT1.Length > 0) {
                     pathBOOT1 = Path.GetDirectoryName(pdata.fullPathBOOT1);
